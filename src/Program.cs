@@ -41,12 +41,14 @@ namespace GenFullTri
             {
                 if (s.Trim() != "" && !ls2.Contains(s.Trim())) ls2.Add(s.Trim());
             }
+            sr2.Close();
 
             StreamReader sr3 = new StreamReader(args[2]);
             while ((s = sr3.ReadLine()) != null)
             {
                 if (s.Trim() != "" && !ls3.Contains(s.Trim())) ls3.Add(s.Trim());
             }
+            sr3.Close();
 
             //open the writer 
             StreamWriter sw = new StreamWriter(args[3]);
